@@ -53,8 +53,7 @@ namespace Sageframe.ImageAlbumGallery
                 SQLHandler sagesql = new SQLHandler();
                 // ExecuteAsObject maps columns to GalleryAlbumInfo properties, so column names
                 // returned by the procedure must match them.
-                GalleryAlbumInfo objGalleryAlbumInfo = sagesql.ExecuteAsObject<GalleryAlbumInfo>("[dbo].[usp_ImageGalleryAlbumGetByID]", parms);
-                return objGalleryAlbumInfo;
+                return sagesql.ExecuteAsObject<GalleryAlbumInfo>("[dbo].[usp_ImageGalleryAlbumGetByID]", parms);
             }
             catch (Exception ex)
             {
@@ -97,9 +96,7 @@ namespace Sageframe.ImageAlbumGallery
 
                 // Paging is done in SQL through @offset and @limit, and each returned row carries
                 // RowNum and RowTotal for the page display.
-                List<GalleryAlbumInfo> MemberList = _sageSql.ExecuteAsList<GalleryAlbumInfo>("[dbo].[usp_ImageGalleryAlbumGetAll]", parms);
-
-                return MemberList;
+                return _sageSql.ExecuteAsList<GalleryAlbumInfo>("[dbo].[usp_ImageGalleryAlbumGetAll]", parms);
             }
             catch (Exception ex)
             {
@@ -121,9 +118,7 @@ namespace Sageframe.ImageAlbumGallery
 
                 SQLHandler _sageSql = new SQLHandler();
 
-                List<GalleryInfo> ImageList = _sageSql.ExecuteAsList<GalleryInfo>("[dbo].[usp_ImageGalleryAlbumImagesGetAll]", parms);
-
-                return ImageList;
+                return _sageSql.ExecuteAsList<GalleryInfo>("[dbo].[usp_ImageGalleryAlbumImagesGetAll]", parms);
             }
             catch (Exception ex)
             {
@@ -168,8 +163,7 @@ namespace Sageframe.ImageAlbumGallery
                 SQLHandler sagesql = new SQLHandler();
                 // ExecuteAsObject maps columns to GalleryInfo properties by name, so column names
                 // returned by the procedure must match them.
-                GalleryInfo objGalleryInfo = sagesql.ExecuteAsObject<GalleryInfo>("[dbo].[usp_ImageGalleryImageGetByID]", parms);
-                return objGalleryInfo;
+                return sagesql.ExecuteAsObject<GalleryInfo>("[dbo].[usp_ImageGalleryImageGetByID]", parms);
             }
             catch (Exception ex)
             {
