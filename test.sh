@@ -7,5 +7,5 @@ mariadb-admin ping >/dev/null 2>&1 || service mariadb start
 mariadb -e "CREATE DATABASE IF NOT EXISTS dbo;
 CREATE USER IF NOT EXISTS 'gallery'@'localhost' IDENTIFIED BY 'gallery';
 GRANT ALL PRIVILEGES ON dbo.* TO 'gallery'@'localhost';"
-if [ -f src/ImageAlbumGallery.sql ]; then mariadb dbo < src/ImageAlbumGallery.sql; fi
+mariadb dbo < src/ImageAlbumGallery.sql
 dotnet test
